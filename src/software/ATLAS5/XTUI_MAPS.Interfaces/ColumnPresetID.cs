@@ -31,16 +31,13 @@ namespace XTUI_MAPS.Interfaces
         // ****************************************
         public object Clone()
         {
-            ColumnPresetID ob = new ColumnPresetID(this.Usecase, this.BeamType, this.ID);
-            return ob;
+            return new ColumnPresetID(this.Usecase, this.BeamType, this.ID);
         }
 
         // ****************************************
         public override string ToString()
         {
-            string data = "";
-            data += String.Format("Usecase/BeamType/ID={0}/{1}/{2}", this.Usecase, this.BeamType, this.ID);
-            return data;
+            return String.Format("Usecase/BeamType/ID={0}/{1}/{2}", this.Usecase, this.BeamType, this.ID);
         }
     }
 }
