@@ -47,7 +47,7 @@ namespace XTUI_MAPS.Interfaces
         public override string ToString()
         {
             string data = "";
-            data += String.Format("ExecutionState={0}, ", this.ExecutionState.ToString());
+            data += String.Format("ExecutionState={0}, ", this.ExecutionState);
             data += String.Format("Description={0}, ", this.Description);
             return data;
         }
