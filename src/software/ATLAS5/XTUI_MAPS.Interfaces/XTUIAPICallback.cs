@@ -1,6 +1,5 @@
 using System;
 using System.ServiceModel;
-using WCFBidirectionalConnection.Interfaces;
 
 namespace XTUI_MAPS.Interfaces
 {
