@@ -9,7 +9,7 @@ namespace XTUI_MAPS.Interfaces.Tests
     // clones into a separate equal object, and names every member in ToString().
     public class RecordTests
     {
-        static void AssertRecord<T>(T record, params string[] members) where T : class
+        static void AssertRecord<T>(T record, params string[] members) where T : class, System.ICloneable
         {
             string text = record.ToString();
             foreach (string member in members)
@@ -23,7 +23,7 @@ namespace XTUI_MAPS.Interfaces.Tests
             stream.Position = 0;
             Assert.Equal(text, serializer.ReadObject(stream).ToString());
 
-            object clone = ((System.ICloneable)record).Clone();
+            object clone = record.Clone();
             Assert.NotSame(record, clone);
             Assert.Equal(text, clone.ToString());
         }
